@@ -1,0 +1,7 @@
+namespace Calrevel.WebServices.Security.Repositories
+{
+    public interface IClientApiTokenSettingsRepository
+    {
+        ClientApiTokenSettings GetClientApiTokenSettings();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Calrevel.WebServices.Security
+{
+    public interface IApiTokenProvider
+    {
+        string GetApiToken();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Calrevel.WebServices.Security.Metadata
+{
+    public interface IMetadataUriAccess
+    {
+        bool IsUriAccessible(string requestedUrlFilePart, string requestVerb);
+        bool IsMetadataUri(string localPath, string s);
+    }
+}

@@ -1,0 +1,9 @@
+namespace Calrevel.WebServices.Security.Model
+{
+    public enum ClientApiPermissionType
+    {
+        Service,
+        Operation,
+        Behaviour
+    }
+}

@@ -1,0 +1,7 @@
+namespace Calrevel.WebServices.Security.Services
+{
+    public interface IClientApiIdentityService
+    {
+        ClientApiIdentity GetClientApiIdentity();
+    }
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+using System.Text;
+using FluentValidation.Results;
+
+namespace Calrevel.PricingPlatform.PricingEngine
+{
+    public class InvalidDataResponseBuilder
+    {
+        public static PriceSchemeResponse Build(IEnumerable<ValidationFailure> validationFailures)
+        {
+            var response = new StringBuilder();
+            foreach (ValidationFailure validationFailure in validationFailures)
+            {
+                response.AppendFormat("{0}:{1}", validationFailure.PropertyName, validationFailure.ErrorMessage);
+            }
+
+            return new PriceSchemeResponse
+            {
+                ResponseCode = PriceSchemeResponseCode.InvalidData,
+                ErrorMessage = response.ToString()
+            };
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using System.Data;
+
+namespace Calrevel.Install.Client
+{
+    internal interface IAppDbDetails
+    {
+        IDbConnection GetDbConnection();
+        string GetDbConnectionString();
+    }
+}

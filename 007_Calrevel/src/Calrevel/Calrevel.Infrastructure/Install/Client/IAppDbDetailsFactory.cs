@@ -1,0 +1,7 @@
+namespace Calrevel.Install.Client
+{
+    internal interface IAppDbDetailsFactory
+    {
+        IAppDbDetails GetAppDbDetails(string configEntryPath);
+    }
+}

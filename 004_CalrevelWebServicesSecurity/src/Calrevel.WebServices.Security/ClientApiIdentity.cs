@@ -1,0 +1,6 @@
+namespace Calrevel.WebServices.Security
+{
+    public class ClientApiIdentity
+    {
+    }
+}

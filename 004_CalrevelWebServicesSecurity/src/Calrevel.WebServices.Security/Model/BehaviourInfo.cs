@@ -1,0 +1,6 @@
+namespace Calrevel.WebServices.Security.Model
+{
+    public class BehaviourInfo
+    {
+    }
+}

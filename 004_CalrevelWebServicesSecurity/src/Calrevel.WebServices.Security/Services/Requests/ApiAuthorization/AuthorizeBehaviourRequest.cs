@@ -1,0 +1,6 @@
+namespace Calrevel.WebServices.Security.Services.Requests.ApiAuthorization
+{
+    public class AuthorizeBehaviourRequest
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Calrevel.WebServices.Security.Services.Responses.ApiAuthentication
+{
+    public class AuthenticateResponse
+    {
+    }
+}

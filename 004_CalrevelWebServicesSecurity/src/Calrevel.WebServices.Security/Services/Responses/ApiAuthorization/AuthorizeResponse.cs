@@ -1,0 +1,6 @@
+namespace Calrevel.WebServices.Security.Services.Responses.ApiAuthorization
+{
+    public class AuthorizeResponse
+    {
+    }
+}

@@ -18,7 +18,7 @@ namespace Calrevel.Security
             // Appending a whitespace character to the end of inString
             // will capture a credit card number that ends the given string.
             input += " ";
-            return CardMatchRegex.Replace(input, SixDotFourReplacement);
+            return CardMatchRegex.Replace(input, SixDotFourReplacement).Substring(0, input.Length - 1);
         }
 
         // We look for 6 digits from the left and the last 4 from the right.  Anything in between

@@ -118,7 +118,7 @@ int WritePrivateProfileString(const char *section, const char *key, const char *
         sprintf(line, "%s=%s", key, value);
     }
     if (header < 0) {
-        ini.lines = realloc(ini.lines, (ini.count + 2) * sizeof(char *));
+        ini.lines = realloc(ini.lines, (ini.count + 1) * sizeof(char *));
         ini.lines[ini.count] = malloc(strlen(section) + 3);
         sprintf(ini.lines[ini.count++], "[%s]", section);
         header = (long)ini.count - 1;
@@ -174,7 +174,6 @@ unsigned int GetPrivateProfileSection(const char *section, char *out, unsigned i
         if (size >= 2) { out[size - 2] = '\0'; out[size - 1] = '\0'; }
         return size >= 2 ? size - 2 : 0;
     }
-    if (size > 0) out[used < size ? used : size - 1] = '\0';
-    if (used == 0 && size > 1) out[1] = '\0';
+    if (size > 0) out[used] = '\0';
     return (unsigned int)used;
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Calrevel.Extensions;
 using Calrevel.Security;
 using Calrevel.Utilities;
@@ -15,6 +16,7 @@ namespace Calrevel.Tests
             [Obsolete]
             public string Code { get; set; }
             public Film Sequel { get; set; }
+            public int Seats { get; set; }
         }
 
         [Fact]
@@ -25,6 +27,8 @@ namespace Calrevel.Tests
             Assert.Equal("Paid with 411111xxxxxx1111 today", masker.CleanString("Paid with 4111111111111111 today"));
             Assert.Equal("Card 5500-00xx-xxxx-0004", masker.CleanString("Card 5500-0000-0000-0004"));
             Assert.Equal("Seat 12 for 2 people", masker.CleanString("Seat 12 for 2 people"));
+            Assert.Equal("545454xxxxxx5454 was declined", masker.CleanString("5454545454545454 was declined"));
+            Assert.Equal("Cards 411111xxxxxx1111 510510xxxxxx5100 on file", masker.CleanString("Cards 4111111111111111 5105105105105100 on file"));
         }
 
         [Fact]
@@ -48,6 +52,7 @@ namespace Calrevel.Tests
             Assert.True(comparer.Equals(new[] { "a", "b", "b", null }, new List<string> { "b", null, "a", "b" }));
             Assert.False(comparer.Equals(new[] { "a", "b", "b" }, new[] { "a", "a", "b" }));
             Assert.False(comparer.Equals(new[] { "a", null }, new[] { "a", "a" }));
+            Assert.False(comparer.Equals(new[] { "a" }.Where(x => true), new[] { "a", "b" }));
             Assert.True(comparer.Equals(null, null));
             Assert.False(comparer.Equals(new string[0], null));
             Assert.Equal(comparer.GetHashCode(new[] { "x", "y" }), comparer.GetHashCode(new[] { "y", "x" }));
@@ -80,6 +85,8 @@ namespace Calrevel.Tests
             var elapsed = watch.Elapsed;
             Assert.True(elapsed >= TimeSpan.Zero);
             Assert.Equal(elapsed, watch.Elapsed);
+            Thread.Sleep(20);
+            Assert.True(watch.Start().Elapsed >= TimeSpan.Zero);
         }
 
         [Fact]
@@ -107,6 +114,7 @@ namespace Calrevel.Tests
             Assert.Equal("Code", LambdaExpressionUtilities.GetPropertyName<string, Film>(f => f.Code));
             Assert.Throws<ArgumentException>(() => LambdaExpressionUtilities.GetPropertyName<string, Film>(f => f.Code + "!"));
             Assert.Equal("Sequel.Code", LambdaExpressionUtilities.GetPropertyExpressionAsString<Film>(f => f.Sequel.Code));
+            Assert.Equal("Seats", LambdaExpressionUtilities.GetPropertyExpressionAsString<Film>(f => f.Seats));
             Assert.Equal("sessions", LambdaExpressionUtilities.GetVariableName(() => sessions));
         }
     }

@@ -18,7 +18,7 @@ namespace Calrevel.Utilities
     public static string GetPropertyExpressionAsString<T>(Expression<Func<T, object>> propertyNameExpr)
     {
       LambdaExpression lamnda = propertyNameExpr;
-      var body = lamnda.Body.ToString().Replace(")", "");
+      var body = (lamnda.Body.NodeType == ExpressionType.Convert ? ((UnaryExpression)lamnda.Body).Operand : lamnda.Body).ToString().Replace(")", "");
       return body.Substring(body.IndexOf('.') + 1);
     }
 

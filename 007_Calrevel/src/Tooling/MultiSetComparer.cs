@@ -53,7 +53,7 @@ namespace Calrevel.Utilities
             Dictionary<T, int> firstElementCounts = GetElementCounts(first, out firstNonNullCount);
             Dictionary<T, int> secondElementCounts = GetElementCounts(second, out secondNonNullCount);
 
-            if (firstNonNullCount != secondNonNullCount)
+            if (firstNonNullCount != secondNonNullCount || firstElementCounts.Count != secondElementCounts.Count)
             {
                 return true;
             }

@@ -6,8 +6,8 @@ namespace Calrevel.Security
 {
     public class PciCardMasker
     {
-        private const string DigitsToReplace6Last4 = "(?:\\d[ -]*?){13,18}\\D";
-        private static readonly Regex CardMatchRegex = new Regex("\\D[3|4|5|6]" + DigitsToReplace6Last4);
+        private const string DigitsToReplace6Last4 = "(?:\\d[ -]*?){13,18}(?!\\d)";
+        private static readonly Regex CardMatchRegex = new Regex("(?<!\\d)[3|4|5|6]" + DigitsToReplace6Last4);
 
         public PciCardMasker() : base()
         {

@@ -14,6 +14,7 @@ namespace Calrevel.Utilities
         public StopWatch Start()
         {
             _start = DateTime.Now;
+            _stop = null;
             return this;
         }
 

@@ -56,6 +56,9 @@ namespace Calrevel.Tests
             Assert.True(comparer.Equals(null, null));
             Assert.False(comparer.Equals(new string[0], null));
             Assert.Equal(comparer.GetHashCode(new[] { "x", "y" }), comparer.GetHashCode(new[] { "y", "x" }));
+            Film first = new Film(), second = new Film();
+            var films = new Dictionary<IEnumerable<Film>, int>(new MultiSetComparer<Film>()) { { new[] { first, second }, 1 } };
+            Assert.Equal(1, films[new List<Film> { second, first }]);
         }
 
         [Fact]

@@ -98,7 +98,7 @@ namespace Calrevel.Utilities
         public int GetHashCode(IEnumerable<T> enumerable)
         {
             int hash = 17;
-            foreach (T val in enumerable.OrderBy(x => x))
+            foreach (T val in enumerable.OrderBy(x => x == null ? 0 : x.GetHashCode()))
                 hash = hash * 23 + (val == null ? 0 : val.GetHashCode());
             return hash;
         }

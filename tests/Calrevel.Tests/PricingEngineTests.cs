@@ -1,6 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.Caching;
+using System.Threading;
 using Ninject;
+using Calrevel.KeyValueStore;
 using Calrevel.PricingPlatform.PricingEngine;
 using Calrevel.PricingPlatform.PricingEngine.Model;
 using Calrevel.PricingPlatform.PricingEngine.Repositories;
@@ -36,6 +40,17 @@ namespace Calrevel.Tests
             public CinemaGroup GetById(string cinemaGroupHopk)
             {
                 throw new InvalidOperationException("the cached repository answers GetById itself");
+            }
+        }
+
+        private class PolicyRecordingStore : SystemCacheStore, IKeyValueStore
+        {
+            public readonly List<DateTimeOffset> Expiries = new List<DateTimeOffset>();
+
+            public new void Set<T>(string key, T value, CacheItemPolicy policy = null)
+            {
+                Expiries.Add(policy.AbsoluteExpiration);
+                base.Set(key, value, policy);
             }
         }
 
@@ -128,6 +143,14 @@ namespace Calrevel.Tests
             var noSession = _service.GetPriceSchemePrice(Request("C1", null, MondayEvening));
             Assert.Equal(PriceSchemeResponseCode.InvalidData, noCinema.ResponseCode);
             Assert.Equal("CinemaHopk and SessionId attributes are mandatory", noSession.ErrorMessage);
+
+            Thread.Sleep(20);
+            DateTimeOffset fourHoursOn = DateTimeOffset.Now.AddHours(4);
+            var store = new PolicyRecordingStore();
+            new CachedPriceSchemeService(_service, store).GetPriceSchemePrice(Request("C1", "S1", MondayEvening));
+            new CachedPriceSchemeRepository(_schemes, store).GetAll();
+            new CachedCinemaGroupRepository(_groups, store).GetAll();
+            Assert.Equal(3, store.Expiries.Count(expiry => expiry >= fourHoursOn));
         }
     }
 }

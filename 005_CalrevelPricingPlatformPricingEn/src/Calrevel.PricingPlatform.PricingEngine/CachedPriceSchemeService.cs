@@ -11,10 +11,10 @@ namespace Calrevel.PricingPlatform.PricingEngine
     /// </summary>
     public class CachedPriceSchemeService : IPriceSchemeService
     {
-        public static readonly CacheItemPolicy CachingPolicy = new CacheItemPolicy
+        public static CacheItemPolicy CachingPolicy
         {
-            AbsoluteExpiration = DateTimeOffset.Now.AddHours(4)
-        };
+            get { return new CacheItemPolicy { AbsoluteExpiration = DateTimeOffset.Now.AddHours(4) }; }
+        }
 
         private readonly IPriceSchemeService _service;
 

@@ -8,10 +8,10 @@ namespace Calrevel.PricingPlatform.PricingEngine.Repositories
 {
     public class CachedCinemaGroupRepository : ICinemaGroupRepository
     {
-        public static CacheItemPolicy CachingPolicy = new CacheItemPolicy
+        public static CacheItemPolicy CachingPolicy
         {
-            AbsoluteExpiration = DateTimeOffset.Now.AddHours(4)
-        };
+            get { return new CacheItemPolicy { AbsoluteExpiration = DateTimeOffset.Now.AddHours(4) }; }
+        }
 
         public const string CacheKey = "CINEMA_GROUP_FOR_PRICE_SCHEMES";
 

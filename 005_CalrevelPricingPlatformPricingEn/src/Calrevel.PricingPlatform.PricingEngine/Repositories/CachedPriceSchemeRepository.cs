@@ -8,10 +8,10 @@ namespace Calrevel.PricingPlatform.PricingEngine.Repositories
 {
     public class CachedPriceSchemeRepository : IPriceSchemeRepository
     {
-        public static CacheItemPolicy CachingPolicy = new CacheItemPolicy
+        public static CacheItemPolicy CachingPolicy
         {
-            AbsoluteExpiration = DateTimeOffset.Now.AddHours(4)
-        };
+            get { return new CacheItemPolicy { AbsoluteExpiration = DateTimeOffset.Now.AddHours(4) }; }
+        }
 
         public const string CacheKey = "PRICE_SCHEMES_FOR_OPEN_SESSIONS";
 

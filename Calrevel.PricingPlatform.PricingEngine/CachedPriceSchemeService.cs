@@ -48,10 +48,10 @@ namespace Calrevel.PricingPlatform.PricingEngine
                 priceSchemeRequest.SessionId, priceSchemeRequest.ClientHopk, priceSchemeRequest.TicketTypeHopk);
 
 
-            PriceSchemeResponse presponse = _cache.Get<PriceSchemeResponse>(cacheKey);
-            if (presponse != null)
+            PriceSchemeResponse cachedResponse = _cache.Get<PriceSchemeResponse>(cacheKey);
+            if (cachedResponse != null)
             {
-                return presponse;
+                return cachedResponse;
             }
 
             PriceSchemeResponse response = _service.GetPriceSchemePrice(priceSchemeRequest);

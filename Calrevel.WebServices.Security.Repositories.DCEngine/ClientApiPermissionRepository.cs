@@ -52,19 +52,19 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
 
         private IEnumerable<ClientApiPermission> GetPermissions(string sql)
         {
-            DCList profiles = null;
-            if (!_dcEngine.GetList(sql, ref profiles))
+            DCList permissions = null;
+            if (!_dcEngine.GetList(sql, ref permissions))
             {
                 throw new System.Exception("Could not load ClientApiPermissions. Consult DCEngine error logs for details");
             }
 
-            var data = profiles;
+            var data = permissions;
 
             using (data)
             {
                 while (data.MoveNext())
                 {
-                    yield return GetPermission(profiles);
+                    yield return GetPermission(permissions);
                 }
             }
         }

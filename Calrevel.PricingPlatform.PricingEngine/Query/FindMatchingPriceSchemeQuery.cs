@@ -25,9 +25,9 @@ namespace Calrevel.PricingPlatform.PricingEngine.Query
         {
             var activeConfigurations = _priceSchemeRepository.GetAll();
                 
-            var cinema = _findCinemasGroupsQuery.FindCinemaGroupsForCinema(request.CinemaHopk);
+            var cinemaGroupHopks = _findCinemasGroupsQuery.FindCinemaGroupsForCinema(request.CinemaHopk);
 
-            var matchingConfigurations = activeConfigurations.PriceSchemesMatchingRequest(request, cinema);
+            var matchingConfigurations = activeConfigurations.PriceSchemesMatchingRequest(request, cinemaGroupHopks);
 
             return matchingConfigurations.MostSpecificPriceScheme(_cinemaGroupRepository);
         }

@@ -3,6 +3,6 @@ namespace Calrevel.WebServices.Security.Metadata
     public interface IMetadataUriAccess
     {
         bool IsUriAccessible(string requestedUrlFilePart, string requestVerb);
-        bool IsMetadataUri(string localPath, string s);
+        bool IsMetadataUri(string requestedUrlFilePart, string requestVerb);
     }
 }

@@ -208,7 +208,7 @@ namespace Calrevel.Configuration
 
 			[DllImport("kernel32.dll", CharSet = CharSet.Auto)]
 			public static extern bool WritePrivateProfileString(string applicationName, string keyName,
-				string defaultValue, string fileName);
+				string value, string fileName);
 
 			// The following method uses an IntPtr instead of a StringBuilder
 			[DllImport("kernel32.dll", CharSet = CharSet.Auto)]

@@ -47,23 +47,23 @@ namespace Calrevel.Utilities
 
         private static bool HaveMismatchedElement(IEnumerable<T> first, IEnumerable<T> second)
         {
-            int firstNonNullCount;
-            int secondNonNullCount;
+            int firstNullCount;
+            int secondNullCount;
 
-            Dictionary<T, int> firstElementCounts = GetElementCounts(first, out firstNonNullCount);
-            Dictionary<T, int> secondElementCounts = GetElementCounts(second, out secondNonNullCount);
+            Dictionary<T, int> firstElementCounts = GetElementCounts(first, out firstNullCount);
+            Dictionary<T, int> secondElementCounts = GetElementCounts(second, out secondNullCount);
 
-            if (firstNonNullCount != secondNonNullCount || firstElementCounts.Count != secondElementCounts.Count)
+            if (firstNullCount != secondNullCount || firstElementCounts.Count != secondElementCounts.Count)
             {
                 return true;
             }
 
             foreach (KeyValuePair<T, int> keyValuePair in firstElementCounts)
             {
-                firstNonNullCount = keyValuePair.Value;
-                secondElementCounts.TryGetValue(keyValuePair.Key, out secondNonNullCount);
+                firstNullCount = keyValuePair.Value;
+                secondElementCounts.TryGetValue(keyValuePair.Key, out secondNullCount);
 
-                if (firstNonNullCount != secondNonNullCount)
+                if (firstNullCount != secondNullCount)
                 {
                     return true;
                 }

@@ -87,14 +87,14 @@ namespace Calrevel.Install.Client {
             if (sourceData == null || sourceData.Any() == false) {
                 return string.Empty;
             }
-            const string tegridyPrivate = "CONFIG_FILE_KEY";
+            const string encryptionKey = "CONFIG_FILE_KEY";
             StringBuilder output = new StringBuilder(sourceData.Length);
             int index = -1;
             for (int i = 0; i < sourceData.Length; i++) {
-                if (++index >= tegridyPrivate.Length) {
+                if (++index >= encryptionKey.Length) {
                     index = 0;
                 }
-                output.Append((char)(sourceData[i] ^ tegridyPrivate[index]));
+                output.Append((char)(sourceData[i] ^ encryptionKey[index]));
             }
             return output.ToString();
         }

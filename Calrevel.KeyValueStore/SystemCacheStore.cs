@@ -34,8 +34,7 @@ namespace Calrevel.KeyValueStore
 
         public object Get(string key)
         {
-            object value = Cache.Get(key);
-            return value;
+            return Cache.Get(key);
         }
 
         public T Get<T>(string key)
@@ -45,14 +44,12 @@ namespace Calrevel.KeyValueStore
 
         public T Remove<T>(string key)
         {
-            var value = (T)Cache.Remove(key);
-            return value;
+            return (T)Cache.Remove(key);
         }
 
         public object Remove(string key)
         {
-            var value = Cache.Remove(key);
-            return value;
+            return Cache.Remove(key);
         }
 
     }

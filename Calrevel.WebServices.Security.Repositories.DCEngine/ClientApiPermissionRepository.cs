@@ -19,9 +19,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
         {
             var sqlAll = string.Format(@"SELECT * FROM [tblClientApiPermission]");
 
-            var permissions = GetPermissions(sqlAll);
-
-            return permissions;
+            return GetPermissions(sqlAll);
         }
 
         public ClientApiPermission GetByName(string name)
@@ -30,9 +28,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                                       WHERE ClientApiPermission_strName = {0}", 
                                       Calrevel.Data.DCEngine.SQLServerStr(name));
 
-            var permissions = GetPermissions(sqlByName);
-
-            return permissions.SingleOrDefault();
+            return GetPermissions(sqlByName).SingleOrDefault();
         }
 
         public IEnumerable<ClientApiPermission> GetByProfileId(int profileId)
@@ -45,9 +41,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                     WHERE [profile].[ClientApiProfile_intProfileID] = {0}", profileId);
 
 
-            var permissions = GetPermissions(sqlByProfileId);
-
-            return permissions;
+            return GetPermissions(sqlByProfileId);
         }
 
         private IEnumerable<ClientApiPermission> GetPermissions(string sql)
@@ -58,11 +52,9 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                 throw new System.Exception("Could not load ClientApiPermissions. Consult DCEngine error logs for details");
             }
 
-            var data = permissions;
-
-            using (data)
+            using (permissions)
             {
-                while (data.MoveNext())
+                while (permissions.MoveNext())
                 {
                     yield return GetPermission(permissions);
                 }

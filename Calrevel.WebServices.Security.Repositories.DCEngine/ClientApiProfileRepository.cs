@@ -18,9 +18,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
         {
             var sqlAll = string.Format(@"SELECT * FROM tblClientApiProfile");
 
-            var profiles = GetProfiles(sqlAll);
-
-            return profiles;
+            return GetProfiles(sqlAll);
         }
 
         public ClientApiProfile GetById(int id)
@@ -30,9 +28,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                             FROM   tblClientApiProfile
                             WHERE  ClientApiProfile_intProfileID = {0}", id);
 
-            var profiles = GetProfiles(sqlById);
-
-            return profiles.SingleOrDefault();
+            return GetProfiles(sqlById).SingleOrDefault();
         }
 
         public ClientApiProfile GetByName(string name)
@@ -43,9 +39,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                             WHERE  ClientApiProfile_strName = {0}", Calrevel.Data.DCEngine.SQLServerStr(name));
 
 
-            var profiles = GetProfiles(sqlByName);
-
-            return profiles.SingleOrDefault();
+            return GetProfiles(sqlByName).SingleOrDefault();
         }
 
         private IEnumerable<ClientApiProfile> GetProfiles(string sql)
@@ -56,11 +50,9 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                 throw new System.Exception("Could not load ClientApiProfiles. Consult DCEngine error logs for details");
             }
 
-            var data = profiles;
-
-            using (data)
+            using (profiles)
             {
-                while (data.MoveNext())
+                while (profiles.MoveNext())
                 {
                     yield return GetProfile(profiles);
                 }

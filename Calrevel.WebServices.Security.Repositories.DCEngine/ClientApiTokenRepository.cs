@@ -16,9 +16,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
 
         public IEnumerable<ClientApiToken> GetAll()
         {
-            var tokens = GetTokens("SELECT * FROM tblClientApiToken");
-
-            return tokens;
+            return GetTokens("SELECT * FROM tblClientApiToken");
         }
 
         public ClientApiToken GetById(string id)
@@ -27,9 +25,7 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                                       FROM tblClientApiToken
                                       WHERE ClientApiToken_strToken = {0}", Calrevel.Data.DCEngine.SQLServerStr(id));
 
-            var tokens = GetTokens(byId);
-
-            return tokens.SingleOrDefault();
+            return GetTokens(byId).SingleOrDefault();
         }
 
         private IEnumerable<ClientApiToken> GetTokens(string sql)
@@ -40,11 +36,9 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
                 throw new System.Exception("Could not load ClientApiToken. Consult DCEngine error logs for details");
             }
 
-            var data = tokens;
-
-            using (data)
+            using (tokens)
             {
-                while (data.MoveNext())
+                while (tokens.MoveNext())
                 {
                     yield return GetToken(tokens);
                 }

@@ -18,8 +18,7 @@ namespace Calrevel {
         /// </summary>
         /// <returns><see cref="IEnumerable{T}"/> containing the values of the type as typed instances of the type</returns>
         public static IEnumerable<T> GetValues() {
-            var enumValues = Enum.GetValues(typeof(T)).OfType<T>().ToList();
-            return enumValues;
+            return Enum.GetValues(typeof(T)).OfType<T>().ToList();
         }
 
         /// <summary>

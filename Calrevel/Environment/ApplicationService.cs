@@ -55,8 +55,7 @@ namespace Calrevel.Environment {
 			string dbType = GetDatabaseType(appCode);
 			string configEntryPath = _localControl.GetConfigEntryPath(dbType);
 			AppDbDetailsVdfFactory factory = new AppDbDetailsVdfFactory(_logger, dbType);
-			IAppDbDetails appDbDetails = factory.GetAppDbDetails(configEntryPath);
-			return appDbDetails;
+			return factory.GetAppDbDetails(configEntryPath);
 		}
 	}
 }

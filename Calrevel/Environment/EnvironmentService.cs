@@ -104,8 +104,7 @@ namespace Calrevel.Environment
             }
             else
             {
-                bool directoryExists = Directory.Exists(installPath);
-                if (directoryExists)
+                if (Directory.Exists(installPath))
                 {
                     return installPath;
                 }

@@ -17,8 +17,7 @@ namespace Calrevel.Utilities
 
     public static string GetPropertyExpressionAsString<T>(Expression<Func<T, object>> propertyNameExpr)
     {
-      LambdaExpression lamnda = propertyNameExpr;
-      var body = (lamnda.Body.NodeType == ExpressionType.Convert ? ((UnaryExpression)lamnda.Body).Operand : lamnda.Body).ToString().Replace(")", "");
+      var body = (propertyNameExpr.Body.NodeType == ExpressionType.Convert ? ((UnaryExpression)propertyNameExpr.Body).Operand : propertyNameExpr.Body).ToString().Replace(")", "");
       return body.Substring(body.IndexOf('.') + 1);
     }
 

@@ -138,8 +138,7 @@ namespace Calrevel.Install.Client {
         }
 
         public string ReadSetting(string settingName) {
-            string value = _configService.GetIniSetting("CONTROL", settingName, _localControlPath);
-            return value;
+            return _configService.GetIniSetting("CONTROL", settingName, _localControlPath);
         }
 
         public bool WriteSetting(string settingName, string value) {

@@ -29,8 +29,7 @@ namespace Calrevel.Install.Client {
         }
 
         public IDbConnection GetDbConnection() {
-            string connString = GetDbConnectionString();
-            return new SqlConnection(connString);
+            return new SqlConnection(GetDbConnectionString());
         }
 
         public string GetDbConnectionString() {
@@ -111,8 +110,8 @@ namespace Calrevel.Install.Client {
                 if (string.IsNullOrEmpty(pair)) {
                     continue;
                 }
-                string setting =  pair.Substring(0, 1) as string;
-                string value = pair.Substring(2) as string;
+                string setting = pair.Substring(0, 1);
+                string value = pair.Substring(2);
                 switch (setting) {
                     case "S":
                         builder.DataSource = value;

@@ -8,16 +8,16 @@ namespace Calrevel.PricingPlatform.PricingEngine
     {
         public static PriceSchemeResponse Build(IEnumerable<ValidationFailure> validationFailures)
         {
-            var response = new StringBuilder();
+            var errorMessage = new StringBuilder();
             foreach (ValidationFailure validationFailure in validationFailures)
             {
-                response.AppendFormat("{0}:{1}", validationFailure.PropertyName, validationFailure.ErrorMessage);
+                errorMessage.AppendFormat("{0}:{1}", validationFailure.PropertyName, validationFailure.ErrorMessage);
             }
 
             return new PriceSchemeResponse
             {
                 ResponseCode = PriceSchemeResponseCode.InvalidData,
-                ErrorMessage = response.ToString()
+                ErrorMessage = errorMessage.ToString()
             };
         }
     }

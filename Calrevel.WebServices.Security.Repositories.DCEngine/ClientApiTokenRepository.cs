@@ -21,11 +21,11 @@ namespace Calrevel.WebServices.Security.Repositories.DCEngine
 
         public ClientApiToken GetById(string id)
         {
-            var byId = string.Format(@"SELECT *
+            var sqlById = string.Format(@"SELECT *
                                       FROM tblClientApiToken
                                       WHERE ClientApiToken_strToken = {0}", Calrevel.Data.DCEngine.SQLServerStr(id));
 
-            return GetTokens(byId).SingleOrDefault();
+            return GetTokens(sqlById).SingleOrDefault();
         }
 
         private IEnumerable<ClientApiToken> GetTokens(string sql)

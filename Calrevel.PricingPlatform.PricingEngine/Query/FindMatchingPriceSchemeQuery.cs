@@ -23,13 +23,13 @@ namespace Calrevel.PricingPlatform.PricingEngine.Query
 
         public PriceScheme FindPriceScheme(PriceSchemeRequest request)
         {
-            var activeConfigurations = _priceSchemeRepository.GetAll();
+            var priceSchemes = _priceSchemeRepository.GetAll();
                 
             var cinemaGroupHopks = _findCinemasGroupsQuery.FindCinemaGroupsForCinema(request.CinemaHopk);
 
-            var matchingConfigurations = activeConfigurations.PriceSchemesMatchingRequest(request, cinemaGroupHopks);
+            var matchingPriceSchemes = priceSchemes.PriceSchemesMatchingRequest(request, cinemaGroupHopks);
 
-            return matchingConfigurations.MostSpecificPriceScheme(_cinemaGroupRepository);
+            return matchingPriceSchemes.MostSpecificPriceScheme(_cinemaGroupRepository);
         }
     }
 }

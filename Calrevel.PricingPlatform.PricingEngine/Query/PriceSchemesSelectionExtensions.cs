@@ -75,10 +75,10 @@ namespace Calrevel.PricingPlatform.PricingEngine.Query
             return priceSchemes.Where(c => c.TicketTypeHopk == ticketTypeHopk);
         }
 
-        public static IQueryable<PriceScheme> WhereCinemasOrCinemaGroupsContain(this IQueryable<PriceScheme> priceSchemes, string cinemaHopk, IQueryable<string> cinemaGroupsHopk)
+        public static IQueryable<PriceScheme> WhereCinemasOrCinemaGroupsContain(this IQueryable<PriceScheme> priceSchemes, string cinemaHopk, IQueryable<string> cinemaGroupHopks)
         {
             return priceSchemes.Where(c => (c.CinemaOperatorHoCodes != null && c.CinemaOperatorHoCodes.Contains(cinemaHopk)) 
-                || (c.CinemaGroupHopks != null && c.CinemaGroupHopks.Intersect(cinemaGroupsHopk).Any()));
+                || (c.CinemaGroupHopks != null && c.CinemaGroupHopks.Intersect(cinemaGroupHopks).Any()));
         }
 
         public static IQueryable<PriceScheme> WhereFilmsContain(this IQueryable<PriceScheme> priceSchemes,
@@ -95,11 +95,11 @@ namespace Calrevel.PricingPlatform.PricingEngine.Query
                 .Where(c => c.EndDateTime == null || c.EndDateTime >= sessionDateTime);
         }
 
-        public static IQueryable<PriceScheme> WhereAttributesContain(this IQueryable<PriceScheme> contracts,
+        public static IQueryable<PriceScheme> WhereAttributesContain(this IQueryable<PriceScheme> priceSchemes,
                                                                      IEnumerable<string> sessionAttributeHopks)
         {
             var attributes = sessionAttributeHopks == null ? new List<string>(0) : sessionAttributeHopks.ToList();
-            return contracts.Where(
+            return priceSchemes.Where(
                 c =>
                 c.SessionAttributeHopks == null || !c.SessionAttributeHopks.Any() ||
                 (attributes.Any() && c.SessionAttributeHopks.Intersect(attributes).Any()));

@@ -7,12 +7,12 @@ namespace Calrevel.Utilities
   {
     public static string GetPropertyName<T, TType>(Expression<Func<TType, T>> propertyLambda)
     {
-      var me = propertyLambda.Body as MemberExpression;
-      if (me == null)
+      var memberExpression = propertyLambda.Body as MemberExpression;
+      if (memberExpression == null)
       {
         throw new ArgumentException("'propertyLambda' must be a member expression.");
       }
-      return me.Member.Name;
+      return memberExpression.Member.Name;
     }
 
     public static string GetPropertyExpressionAsString<T>(Expression<Func<T, object>> propertyNameExpr)

@@ -156,7 +156,7 @@ namespace Calrevel.Utilities.UntypedLookup
 
         public List<int> GetCharSeparatedListInt32(char separatorChar, string key)
         {
-            var stringValue = GetRawValueOrFail(key);
+            GetRawValueOrFail(key);
 
             var stringList = GetCharSeparatedListString(separatorChar, key);
             var returnList = new List<int>();
@@ -178,7 +178,7 @@ namespace Calrevel.Utilities.UntypedLookup
 
         public List<int> GetCharSeparatedListInt32WithRangeExpansion(char separatorChar, string key)
         {
-            var stringValue = GetRawValueOrFail(key);
+            GetRawValueOrFail(key);
 
             var stringList = GetCharSeparatedListString(separatorChar, key);
             var returnList = new List<int>();

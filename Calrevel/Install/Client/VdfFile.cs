@@ -75,14 +75,14 @@ namespace Calrevel.Install.Client {
                         output = "|";
                     }
                     if (chKey.Any()) {
-                        output += string.Format("{0}={1}|", Encrypt(chKey), Encrypt(chValue));
+                        output += string.Format("{0}={1}|", Decrypt(chKey), Decrypt(chValue));
                     }
                 }
                 return true;
             }
         }
 
-        private static string Encrypt(char[] sourceData) {
+        private static string Decrypt(char[] sourceData) {
             if (sourceData == null || sourceData.Any() == false) {
                 return string.Empty;
             }

@@ -21,7 +21,7 @@ namespace Calrevel {
 			}
 
 			// Not as good as the .NET 4 version of this function, but should be good enough
-			if (!Enum.IsDefined(variable.GetType(), value)) {
+			if (variable.GetType() != value.GetType()) {
 				throw new ArgumentException(string.Format("Enumeration type mismatch.  The flag is of type '{0}', was expecting '{1}'.", value.GetType(), variable.GetType()));
 			}
 

@@ -7,7 +7,7 @@ namespace Calrevel
     {
         public static void Shuffle<T>(this IList<T> list)
         {
-            Random rng = new Random(System.DateTime.Now.Millisecond);
+            Random rng = new Random(Guid.NewGuid().GetHashCode());
 
             int n = list.Count;
             while (n > 1)

@@ -7,7 +7,7 @@ namespace Calrevel.Security
     public class PciCardMasker
     {
         private const string DigitsToReplace6Last4 = "(?:\\d[ -]*?){13,18}(?!\\d)";
-        private static readonly Regex CardMatchRegex = new Regex("(?<!\\d)[3|4|5|6]" + DigitsToReplace6Last4);
+        private static readonly Regex CardMatchRegex = new Regex("(?<!\\d)[3456]" + DigitsToReplace6Last4);
 
         public PciCardMasker() : base()
         {

@@ -37,6 +37,8 @@ namespace Calrevel.Tests
         {
             Assert.True((Seat.Standard | Seat.Premium).HasFlagLegacy(Seat.Premium));
             Assert.False(Seat.Standard.HasFlagLegacy(Seat.Wheelchair));
+            Assert.True((Seat.Standard | Seat.Premium | Seat.Wheelchair).HasFlagLegacy(Seat.Standard | Seat.Wheelchair));
+            Assert.False(Seat.Standard.HasFlagLegacy(Seat.Standard | Seat.Premium));
             Assert.Throws<ArgumentException>(() => Seat.Standard.HasFlagLegacy(LogLevel.Critical));
         }
 

@@ -29,6 +29,7 @@ namespace Calrevel.Tests
             Assert.Equal("Seat 12 for 2 people", masker.CleanString("Seat 12 for 2 people"));
             Assert.Equal("545454xxxxxx5454 was declined", masker.CleanString("5454545454545454 was declined"));
             Assert.Equal("Cards 411111xxxxxx1111 510510xxxxxx5100 on file", masker.CleanString("Cards 4111111111111111 5105105105105100 on file"));
+            Assert.Equal("Booking|1234567890123456", masker.CleanString("Booking|1234567890123456"));
         }
 
         [Fact]
@@ -100,6 +101,10 @@ namespace Calrevel.Tests
             seats.Shuffle();
 
             Assert.Equal(Enumerable.Range(1, 50), seats.OrderBy(s => s));
+
+            var orders = Enumerable.Range(0, 10).Select(i => Enumerable.Range(1, 50).ToList()).ToList();
+            orders.ForEach(order => order.Shuffle());
+            Assert.Equal(10, orders.Select(order => string.Join(",", order)).Distinct().Count());
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace Calrevel.KeyValueStore
     public class DependencyTrackingSystemCacheStore : SystemCacheStore, IKeyValueStoreExtended
     {
         private readonly ILogger _logger;
-        private readonly HashSet<ChangeMonitor> _changeMonitors = new HashSet<ChangeMonitor>();
+        private readonly Dictionary<string, ChangeMonitor> _changeMonitors = new Dictionary<string, ChangeMonitor>();
 
         public DependencyTrackingSystemCacheStore(ILoggerProvider loggerProvider)
         {
@@ -25,6 +25,10 @@ namespace Calrevel.KeyValueStore
             if (policy == null)
                 policy = new CacheItemPolicy();
 
+            ChangeMonitor previousMonitor;
+            if (_changeMonitors.TryGetValue(key, out previousMonitor))
+                previousMonitor.Dispose();
+
             if (dependentOnKeys.Length > 0)
             {
                 CacheEntryChangeMonitor changeMonitor = Cache.CreateCacheEntryChangeMonitor(dependentOnKeys);
@@ -32,10 +36,10 @@ namespace Calrevel.KeyValueStore
                 {
                     _logger.Debug("Invalidating cache key due to dependent key change : {0}", key);
                     Remove(key);
-                    _changeMonitors.Remove(changeMonitor);
+                    _changeMonitors.Remove(key);
                 });
 
-                _changeMonitors.Add(changeMonitor);
+                _changeMonitors[key] = changeMonitor;
             }
 
             Cache.Set(key, value, policy);

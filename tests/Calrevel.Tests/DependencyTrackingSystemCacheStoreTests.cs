@@ -43,6 +43,13 @@ namespace Calrevel.Tests
             Assert.Equal(1m, store.Get("fee"));
             Assert.Equal(typeof(DependencyTrackingSystemCacheStore).FullName, logs.Name);
             Assert.Equal(new[] { "Invalidating cache key due to dependent key change : price" }, logs.Lines);
+
+            store.Set("price", 11m, new[] { "schemes" });
+            store.Set("price", 12m, new[] { "cinemas" });
+            store.Set("schemes", "changed again");
+            Assert.Equal(12m, store.Get("price"));
+            store.Set("cinemas", "changed again");
+            Assert.Null(store.Get("price"));
         }
 
         [Fact]

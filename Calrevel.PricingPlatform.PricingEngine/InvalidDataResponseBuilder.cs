@@ -11,6 +11,10 @@ namespace Calrevel.PricingPlatform.PricingEngine
             var errorMessage = new StringBuilder();
             foreach (ValidationFailure validationFailure in validationFailures)
             {
+                if (errorMessage.Length > 0)
+                {
+                    errorMessage.AppendLine();
+                }
                 errorMessage.AppendFormat("{0}:{1}", validationFailure.PropertyName, validationFailure.ErrorMessage);
             }
 

@@ -127,6 +127,10 @@ namespace Calrevel.Tests
 
             Assert.Equal(PriceSchemeResponseCode.InvalidData, response.ResponseCode);
             Assert.StartsWith("FilmHopk:", response.ErrorMessage);
+
+            request.ClientHopk = "";
+            var lines = _service.GetPriceSchemePrice(request).ErrorMessage.Split(new[] { System.Environment.NewLine }, StringSplitOptions.None);
+            Assert.Equal(new[] { "ClientHopk:", "FilmHopk:" }, lines.Select(line => line.Substring(0, line.IndexOf(':') + 1)));
         }
 
         [Fact]

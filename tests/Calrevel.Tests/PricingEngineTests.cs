@@ -129,8 +129,8 @@ namespace Calrevel.Tests
             Assert.StartsWith("FilmHopk:", response.ErrorMessage);
 
             request.ClientHopk = "";
-            var lines = _service.GetPriceSchemePrice(request).ErrorMessage.Split(new[] { System.Environment.NewLine }, StringSplitOptions.None);
-            Assert.Equal(new[] { "ClientHopk:", "FilmHopk:" }, lines.Select(line => line.Substring(0, line.IndexOf(':') + 1)));
+            Assert.Equal("ClientHopk:'Client Hopk' must not be empty." + System.Environment.NewLine + "FilmHopk:'Film Hopk' must not be empty.",
+                _service.GetPriceSchemePrice(request).ErrorMessage);
         }
 
         [Fact]
